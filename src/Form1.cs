@@ -423,7 +423,7 @@ private     enum    TYPE
             // There is one TypeChecker per exported column, indexed from min_X.
             TypeChecker[] arTypeCheck = new TypeChecker[max_X - min_X + 1] ;
 
-            string filePath =   m_filePath.Substring( 0 , m_filePath.LastIndexOf( "\\" ) + 1 ) + tableName + ".table";
+            string filePath =   m_filePath.Substring( 0 , m_filePath.LastIndexOf( Path.DirectorySeparatorChar ) + 1 ) + tableName + ".table";
 
             System.IO.File.Delete( filePath ) ;
             // File layout: "HEAD", then column and row counts as UInt16, then one UInt16 type code
@@ -537,7 +537,7 @@ private     enum    TYPE
             m_error_x = -1;
             m_error_y = -1;
 
-            string filePath =   m_filePath.Substring( 0 , m_filePath.LastIndexOf( "\\" ) + 1 ) + tableName + ".csv";
+            string filePath =   m_filePath.Substring( 0 , m_filePath.LastIndexOf( Path.DirectorySeparatorChar ) + 1 ) + tableName + ".csv";
 
             String text = "";
 
@@ -585,9 +585,9 @@ private     enum    TYPE
             Header_text += "//Please request to improve the +82-10-0000-0000\r\n";
             Header_text += "//Producer : 홍 길동\r\n";
 
-            // Takes the file name between the last '\\' and the last '.', so "D:\\x\\Book.xlsx"
-            // gives "Book" for the include guard.
-            string FileName     = m_filePath.Substring(m_filePath.LastIndexOf("\\") + 1, m_filePath.Length - (m_filePath.LastIndexOf("\\") + 1) - (m_filePath.Length - m_filePath.LastIndexOf(".")));
+            // Takes the file name between the last directory separator and the last '.', so
+            // "D:\\x\\Book.xlsx" (or "/x/Book.xlsx") gives "Book" for the include guard.
+            string FileName     = m_filePath.Substring(m_filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1, m_filePath.Length - (m_filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) - (m_filePath.Length - m_filePath.LastIndexOf(".")));
             Header_text     += "#ifndef __TABLE_AUTO_HEADER__" + FileName.ToUpper() + "__\r\n";
             Header_text     += "#define __TABLE_AUTO_HEADER__" + FileName.ToUpper() + "__\r\n\r\n";
 
