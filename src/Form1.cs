@@ -21,8 +21,8 @@ namespace Excel_DataParser
         private class TypeChecker
         {
             /// <summary>
-            /// Starts at U8 with min and max 0; CheckType only widens from here, and a char_length
-            /// of -1 means no text cell has been seen yet.
+            /// Starts at U8 with min and max 0; CheckType only widens from here. char_length is the
+            /// longest cell so far in bytes, integer cells included, or -1 before the first cell.
             /// </summary>
             public TYPE type        = TYPE.U8 ;
             public int  min_int     = 0 ;
@@ -304,8 +304,14 @@ private     enum    TYPE
             {
                 // A column stays numeric only until its first non-integer cell. After that every
                 // later cell goes to the text branch and only widens char_length.
-                if (column.char_length == -1)
+                if (column.type != TYPE.CHAR)
                 {
+                    // Integer cells count toward the width too, as a later text cell makes them text.
+                    if (column.char_length < System.Text.Encoding.Default.GetBytes(cell.ToString()).Length)
+                    {
+                        column.char_length = System.Text.Encoding.Default.GetBytes(cell.ToString()).Length;
+                    }
+
                     int intData = int.Parse(cell.ToString());
 
                     if (column.min_int > intData)

@@ -14,7 +14,8 @@ public class ExportTests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    // Item: a table with a comma value and a sort section below it; Stage: one cell; #Note: skipped.
+    // Item: a table with a comma value and a sort section below it; Stage: a long integer above a
+    // short text cell; #Note: skipped.
     static string MakeBook(string folder)
     {
         Directory.CreateDirectory(folder);
@@ -28,7 +29,8 @@ public class ExportTests
             item.Cell("A5").Value = 1; item.Cell("D5").Value = "Common";
             item.Cell("A6").Value = 2; item.Cell("D6").Value = "Rare";
             IXLWorksheet stage = book.AddWorksheet("Stage");
-            stage.Cell("B1").Value = "Level"; stage.Cell("A2").Value = "First"; stage.Cell("B2").Value = 1.5;
+            stage.Cell("B1").Value = "Level"; stage.Cell("A2").Value = "First"; stage.Cell("B2").Value = 123456;
+            stage.Cell("A3").Value = "Second"; stage.Cell("B3").Value = 1.5;
             book.AddWorksheet("#Note").Cell("A1").Value = "skipped";
             book.SaveAs(path);
         }
@@ -92,7 +94,7 @@ public class ExportTests
 
         // The sort section replaced Rare and Common with their codes 2 and 1.
         Assert.Equal("\"Long, sharp\",300,2\r\nRound,-5,1\r\n", File.ReadAllText(Path.Combine(folder, "Item.csv")));
-        Assert.Equal("1.5\r\n", File.ReadAllText(Path.Combine(folder, "Stage.csv")));
+        Assert.Equal("123456\r\n1.5\r\n", File.ReadAllText(Path.Combine(folder, "Stage.csv")));
         Assert.Equal(new[] { "Book.h", "Book.xlsx", "Item.csv", "Stage.csv" },
             Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
         string header = File.ReadAllText(Path.Combine(folder, "Book.h"));
@@ -114,6 +116,8 @@ public class ExportTests
         byte[] expected = Bytes("HEAD", 3, 2, 22, 2, 1, "BODY", "Long, sharp\0", 300, "\u0002Round\0\0\0\0\0\0\0", 65531, "\u0001");
         Assert.Equal(expected, File.ReadAllBytes(Path.Combine(folder, "Item.table")));
         Assert.False(File.Exists(Path.Combine(folder, "Item.csv")));
+        // Level turns to text at 1.5, and its field still holds the longer 123456 above it.
+        Assert.Equal(Bytes("HEAD", 1, 2, 17, "BODY", "123456\0", "1.5\0\0\0\0"), File.ReadAllBytes(Path.Combine(folder, "Stage.table")));
         string header = File.ReadAllText(Path.Combine(folder, "Book.h"));
         Assert.Contains("typedef enum\r\n{\r\n\tITEM_X_MAX_LENGTH          = 3,\r\n\tITEM_Y_MAX_LENGTH          = 2,\r\n} TABLE_ITEM_INFO;", header);
         Assert.Contains("\tITEM_X__PRICE" + new string(' ', 46) + " = 1,\r\n", header);
