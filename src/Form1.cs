@@ -77,15 +77,17 @@ private     enum    TYPE
 
                 m_filePath = args[args.Length - 1];
 
+                bool isBuilt = false;
                 if (System.IO.File.Exists(m_filePath))
                 {
-                    LoadXls();
+                    isBuilt = LoadXls();
                 }
 
                 // In batch mode the process exits from inside the constructor, so the window is
-                // never shown and Application.Run is never reached.
+                // never shown and Application.Run is never reached. A missing workbook or a failed
+                // export exits with 1.
                 Application.ExitThread();
-                System.Environment.Exit(0);
+                System.Environment.Exit(isBuilt ? 0 : 1);
             }
         }
 
@@ -108,14 +110,14 @@ private     enum    TYPE
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 m_filePath = ofd.FileName;
-                LoadXls();
-
-                MakePopup("성공적인 빌드", "빌드가 완료 되었습니다.");
+                if (LoadXls())
+                    MakePopup("성공적인 빌드", "빌드가 완료 되었습니다.");
             }
         }
 
         // 여기서부터 각설
-        private void LoadXls()
+        // Returns false when the export failed and its error was shown.
+        private bool LoadXls()
         {
             try
             {
@@ -132,7 +134,7 @@ private     enum    TYPE
                     {
                         MessageBox.Show("엑셀파일에 연결할 수 없습니다", "에러",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
+                        return false;
                     }
 
                     // Header 만들기 
@@ -168,12 +170,14 @@ private     enum    TYPE
 
                     excelConnect.Close();
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 // The error position is whatever the last export step recorded, so it can be -1 or
                 // point to an earlier sheet.
                 MakePopup("에러 발생 !!!!!!!!!!", m_error_sheet+"시트 "+ m_error_x + "(X열) " + m_error_y + "(Y열) 에서 문제가 발생하였습니다.\r\n\r\n" + ex.Message);
+                return false;
             }
         }
         
