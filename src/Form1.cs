@@ -562,12 +562,12 @@ private     enum    TYPE
                     m_error_x   =   x;
                     if (DT.Rows[y][x].ToString().Length != 0)
                     {
-                        if (DT.Rows[y][x].ToString().Contains(","))
+                        if (DT.Rows[y][x].ToString().IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
                         {
-                            // Only values that contain a comma are wrapped in quotes, and quotes
-                            // inside a value are not escaped. Empty cells still produce their
+                            // Values that contain a comma, a quote or a line break are wrapped in
+                            // quotes, with quotes inside doubled. Empty cells still produce their
                             // separator.
-                            text += '"' + DT.Rows[y][x].ToString() + '"';
+                            text += '"' + DT.Rows[y][x].ToString().Replace("\"", "\"\"") + '"';
                         }
                         else
                         {
