@@ -47,7 +47,7 @@ namespace Excel_DataParser
             this.열기OToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.열기OToolStripButton, "열기OToolStripButton");
             this.열기OToolStripButton.Name = "열기OToolStripButton";
-            this.열기OToolStripButton.Click += new System.EventHandler(this.button1_Click);
+            this.열기OToolStripButton.Click += new System.EventHandler(this.열기OToolStripButton_Click);
             // 
             // 저장SToolStripButton
             // 

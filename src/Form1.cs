@@ -102,7 +102,7 @@ private     enum    TYPE
             MessageBox.Show(sb.ToString(), _s_Title);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void 열기OToolStripButton_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = "Excel파일|*.xl*";
