@@ -96,7 +96,7 @@ private     enum    TYPE
             //안내 팝업창! ^^*
             StringBuilder sb = new StringBuilder();
 
-            sb.AppendFormat("{0}{1}{2}", "", _s_Text, "");
+            sb.Append(_s_Text);
             sb.AppendLine();
 
             MessageBox.Show(sb.ToString(), _s_Title);
@@ -143,8 +143,7 @@ private     enum    TYPE
 
                     for (int i = 0; i < Schema.Rows.Count; i++)
                     {
-                        string sQuery = string.Empty;
-                        sQuery = @"SELECT * FROM [" + Schema.Rows[i]["TABLE_NAME"] + "]";
+                        string sQuery = @"SELECT * FROM [" + Schema.Rows[i]["TABLE_NAME"] + "]";
 
                         OleDbCommand cmd = new OleDbCommand(sQuery, excelConnect);
                         OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -241,14 +240,13 @@ private     enum    TYPE
                 {
                     if( 0 < firstStr.Length )
                     {
-                        int tempInt = int.Parse( firstStr.ToString() );
+                        int.Parse( firstStr );
                         sort_X      =   i;
                         break;
                     }
                 }
                 catch (Exception)
                 {
-                    int tempInt = 0;                
                 }
             }
 
