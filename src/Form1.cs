@@ -338,7 +338,7 @@ private     enum    TYPE
                                     break;              // 다시 체크한다
                                 }
 
-                                if ( 255 < column.max_int )
+                                if ( Byte.MaxValue < column.max_int )
                                 {
                                     column.type = TYPE.U16;
                                     break;              // 다시 체크한다
@@ -353,7 +353,7 @@ private     enum    TYPE
                                     break;              // 다시 체크한다
                                 }
 
-                                if (65535 < column.max_int)
+                                if (UInt16.MaxValue < column.max_int)
                                 {
                                     column.type = TYPE.S32;
                                     break;              // 다시 체크한다
@@ -367,7 +367,7 @@ private     enum    TYPE
                                     break;              // 다시 체크한다
                                 }
 
-                                if (127 < column.max_int)
+                                if (SByte.MaxValue < column.max_int)
                                 {
                                     column.type = TYPE.S16;
                                     break;              // 다시 체크한다
@@ -381,7 +381,7 @@ private     enum    TYPE
                                     break;              // 다시 체크한다
                                 }
 
-                                if (32767 < column.max_int)
+                                if (Int16.MaxValue < column.max_int)
                                 {
                                     column.type = TYPE.S32;
                                     break;              // 다시 체크한다
