@@ -202,7 +202,7 @@ private     enum    TYPE
             int max_X = 0;
             int max_Y = 0;
 
-            int sort_X = -1;    // 정렬되는 열
+            int sort_Y = -1;    // 정렬 구간이 시작되는 행
 
             // The column range is taken from non-empty cells in the first row. It spans from the
             // first named column to the last, including any blank columns in between.
@@ -241,7 +241,7 @@ private     enum    TYPE
                     if( 0 < firstStr.Length )
                     {
                         int.Parse( firstStr );
-                        sort_X      =   i;
+                        sort_Y      =   i;
                         break;
                     }
                 }
@@ -264,12 +264,12 @@ private     enum    TYPE
             // For each column, a sort row whose cell matches a table cell in that column replaces
             // that table cell with the sort row's first cell. Each column stops at its first empty
             // sort cell.
-            if (sort_X > 0)
+            if (sort_Y > 0)
             {
                 // 올바른 DT를 생성
-                for (int i = min_X ; i <= max_X ; i++)  // Y 열
+                for (int i = min_X ; i <= max_X ; i++)  // X 열
                 {
-                    for (int k = sort_X; k < Max_Y; k++)  //X 열
+                    for (int k = sort_Y; k < Max_Y; k++)  //Y 열
                     {
                         if (DT.Rows[k][i].ToString().Length == 0)
                         {
