@@ -524,11 +524,11 @@ private     enum    TYPE
                         case TYPE.CHAR:
                             // Each text cell gets a fixed-width field. Bytes not filled by the
                             // text stay zero.
-                            Byte [] temp1 = new byte[ arTypeCheck[x - min_X].char_length + 1];
+                            Byte [] field = new byte[ arTypeCheck[x - min_X].char_length + 1];
 
-                            System.Text.Encoding.Default.GetBytes(DT.Rows[y][x].ToString()).CopyTo(temp1, 0);
+                            System.Text.Encoding.Default.GetBytes(DT.Rows[y][x].ToString()).CopyTo(field, 0);
 
-                            writer.Write(temp1, 0, temp1.Length);
+                            writer.Write(field, 0, field.Length);
                             break;
                     }
                 }
